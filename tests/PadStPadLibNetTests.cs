@@ -11,6 +11,7 @@ using System.Text;
 using System.Windows.Forms;
 using MelneTo;
 using obsanor.SignatureUtils;
+using obsanor.STPadLibNet;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Security;
 using Xunit;
@@ -75,6 +76,27 @@ namespace Tests
         Assert.True(pad.DialogCancel);
         Assert.Same(image1, pad.SignatureImage);
         Assert.Same(signData1, pad.SignData);
+      }
+    }
+
+    [Fact]
+    public void MissingPadIsNotKeptAndAPadOnAComPortIsOpened()
+    {
+      try
+      {
+        using (PadStPadLibNet pad = NewPad())
+        {
+          Environment.SetEnvironmentVariable("STPAD_PORT", "none");
+          Assert.Throws<STPadException>(() => pad.Capture());
+          Environment.SetEnvironmentVariable("STPAD_PORT", "COM1");
+          AnswerCaptureWindow(true);
+          pad.Capture();
+          Assert.Equal("VP-000001", pad.PadId);
+        }
+      }
+      finally
+      {
+        Environment.SetEnvironmentVariable("STPAD_PORT", null);
       }
     }
 

@@ -1,7 +1,8 @@
 // Stand-in for the pad maker's .NET device library (namespace obsanor.STPadLibNet), which can't be
 // had: one virtual signature pad with only what MelneTo calls. Its pen samples come from the text
 // file that the environment variable STPAD_PEN_FILE names, one "x y pressure" sample a line in
-// sensor units (pressure 0 is pen up), one sample per sample period. It holds an RSA key pair and
+// sensor units (pressure 0 is pen up), one sample per sample period. STPAD_PORT says where the
+// pad is attached: USB (the default), a serial port such as COM1, or none. It holds an RSA key pair and
 // a self-signed certificate, made once per process.
 using System;
 using System.Collections.Generic;
@@ -60,26 +61,35 @@ namespace obsanor.STPadLibNet
     private X509Certificate2 _encryptionCert = SigningCert;
     private byte[] _hash1;
     private byte[] _hash2;
+    private string _comPorts = string.Empty;
+    private bool _open;
 
     public int DeviceGetCount()
     {
-      return 1;
+      string port = Environment.GetEnvironmentVariable("STPAD_PORT") ?? "USB";
+      return port == "USB" || (port.StartsWith("COM") && (_comPorts == "all" || _comPorts == port)) ? 1 : 0;
     }
 
     public void DeviceOpen(int index, bool exclusive)
     {
-      if (index != 0)
+      if (index >= DeviceGetCount())
       {
         throw new STPadException("No pad at index " + index + ".");
       }
+      _open = true;
     }
 
     public void DeviceSetComPort(string ports)
     {
+      _comPorts = ports;
     }
 
     public void DeviceGetInfo(out string serial, out int errorCode, int index)
     {
+      if (!_open)
+      {
+        throw new STPadException("The pad is not open.");
+      }
       serial = Serial;
       errorCode = 0;
     }

@@ -34,7 +34,9 @@ namespace MelneTo
       }
 
       // On cancel the outputs are left untouched and no device info or image is read.
-      if (signatureCaptureWindow.ShowDialog() == DialogResult.Cancel)
+      DialogResult dialogResult = signatureCaptureWindow.ShowDialog();
+      signatureCaptureWindow.Dispose();
+      if (dialogResult == DialogResult.Cancel)
       {
         DialogCancel = true;
         return;
@@ -46,8 +48,7 @@ namespace MelneTo
       StPadLib().DeviceGetInfo(out deviceInfo, out errorCode, 0);
       PadId = deviceInfo;
 
-      Image image = StPadLib().SignatureSaveAsStreamEx((int)ImageDpi, ImageWidth, ImageHeight, ImagePenWidth, ImageColor, ImageOptions);
-
+      using (Image image = StPadLib().SignatureSaveAsStreamEx((int)ImageDpi, ImageWidth, ImageHeight, ImagePenWidth, ImageColor, ImageOptions))
       using (MemoryStream memStream = new MemoryStream())
       {
         image.Save(memStream, ImageFormat.Png);
@@ -83,23 +84,25 @@ namespace MelneTo
     }
 
     /// <summary>
-    /// Opens the device lazily and falls back to scanning all COM ports; returns null when no pad
-    /// is found, yet the handle is kept, so a later call returns it anyway.
+    /// Opens the device lazily and falls back to scanning all COM ports; throws when no pad is
+    /// found, and keeps the handle only once the device is open.
     /// </summary>
     private STPadLib StPadLib()
     {
       if (_stPadLib == null)
       {
-        _stPadLib = new STPadLib();
-        StPadLib().DeviceOpen(0, false);
-        if (_stPadLib.DeviceGetCount() == 0)
+        STPadLib stPadLib = new STPadLib();
+        if (stPadLib.DeviceGetCount() == 0)
         {
-          _stPadLib.DeviceSetComPort("all");
-          if (_stPadLib.DeviceGetCount() == 0)
+          stPadLib.DeviceSetComPort("all");
+          if (stPadLib.DeviceGetCount() == 0)
           {
-            return null;
+            stPadLib.Dispose();
+            throw new STPadException("No signature pad was found.");
           }
         }
+        stPadLib.DeviceOpen(0, false);
+        _stPadLib = stPadLib;
       }
       return _stPadLib;
     }
