@@ -2,8 +2,8 @@
 // had: one virtual signature pad with only what MelneTo calls. Its pen samples come from the text
 // file that the environment variable STPAD_PEN_FILE names, one "x y pressure" sample a line in
 // sensor units (pressure 0 is pen up), one sample per sample period. STPAD_PORT says where the
-// pad is attached: USB (the default), a serial port such as COM1, or none. It holds an RSA key pair and
-// a self-signed certificate, made once per process.
+// pad is attached: USB (the default), a serial port such as COM1, or none. It holds an RSA key
+// pair and a self-signed certificate, made once per process.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
