@@ -13,7 +13,7 @@ namespace MelneTo
     private STPadLib _stPadLib;
 
     private bool   useRSA;
-    private string encryptioneCertId = string.Empty;
+    private string encryptionCertId = string.Empty;
 
     public PadStPadLibNet()
     {
@@ -48,7 +48,7 @@ namespace MelneTo
       StPadLib().DeviceGetInfo(out deviceInfo, out errorCode, 0);
       PadId = deviceInfo;
 
-      using (Image image = StPadLib().SignatureSaveAsStreamEx((int)ImageDpi, ImageWidth, ImageHeight, ImagePenWidth, ImageColor, ImageOptions))
+      using (Image image = StPadLib().SignatureSaveAsStreamEx(ImageDpi, ImageWidth, ImageHeight, ImagePenWidth, ImageColor, ImageOptions))
       using (MemoryStream memStream = new MemoryStream())
       {
         image.Save(memStream, ImageFormat.Png);
@@ -78,7 +78,7 @@ namespace MelneTo
         StPadLib().RSASetEncryptionCert(rsaBioCertPath);
       }
 
-      encryptioneCertId = StPadLib().RSAGetEncryptionCertId();
+      encryptionCertId = StPadLib().RSAGetEncryptionCertId();
       StPadLib().RSASetHash(pdfFileData, HashAlgo.SHA256, HashFlag.Use6Bits);
       useRSA = true;
     }
@@ -109,14 +109,9 @@ namespace MelneTo
 
     public override bool SupportsRSA()
     {
-      var supportsRSA = false;
       try
       {
-        if (StPadLib().DeviceGetCapabilities().SupportsRSA)
-        {
-          supportsRSA = true;
-        }
-        return supportsRSA;
+        return StPadLib().DeviceGetCapabilities().SupportsRSA;
       }
       catch (STPadException ex)
       {
