@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
-using obsanor.SignatureUtils;
 
 namespace obsanor.SignatureUtils
 {
@@ -26,9 +25,8 @@ namespace obsanor.SignatureUtils
             if (m_parrSigPnt->RemoveAt(index) != 0)
                return;
          }
-         string strParam = "index";
          throw ExceptionHelper.CreateException(
-            ERR_INDEX_OUT_OF_RANGE, strParam, null);
+            ERR_INDEX_OUT_OF_RANGE, "index", null);
       }
 
       public void Clear()
@@ -37,14 +35,13 @@ namespace obsanor.SignatureUtils
          {
             // Clear frees only the point buffer and keeps the array header, so the instance stays
             // usable and Count reads 0 afterwards.
-            CSigPntarray* parrSigPnt = m_parrSigPnt;
-            if (parrSigPnt->pData != null)
+            if (m_parrSigPnt->pData != null)
             {
-               FreeMem((void*)parrSigPnt->pData);
-               parrSigPnt->pData = null;
+               FreeMem(m_parrSigPnt->pData);
+               m_parrSigPnt->pData = null;
             }
-            parrSigPnt->nCount = 0;
-            parrSigPnt->nSize = 0;
+            m_parrSigPnt->nCount = 0;
+            m_parrSigPnt->nSize = 0;
          }
       }
 
@@ -81,19 +78,18 @@ namespace obsanor.SignatureUtils
 
       private void CleanupSigPntarray()
       {
-         CSigPntarray* parrSigPnt = m_parrSigPnt;
-         if (parrSigPnt != null)
+         if (m_parrSigPnt != null)
          {
-            if (parrSigPnt->pData != null)
+            if (m_parrSigPnt->pData != null)
             {
-               FreeMem((void*)parrSigPnt->pData);
-               parrSigPnt->pData = null;
+               FreeMem(m_parrSigPnt->pData);
+               m_parrSigPnt->pData = null;
             }
-            parrSigPnt->nCount = 0;
-            parrSigPnt->nSize = 0;
+            m_parrSigPnt->nCount = 0;
+            m_parrSigPnt->nSize = 0;
             // Unlike Clear, this also deletes the array header. The field is nulled so a second
             // call does nothing.
-            DeleteSigPntarray(parrSigPnt);
+            DeleteSigPntarray(m_parrSigPnt);
          }
          m_parrSigPnt = null;
       }

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using obsanor.SignatureUtils;
 
 namespace obsanor.SignatureUtils
 {
@@ -41,9 +40,8 @@ namespace obsanor.SignatureUtils
          // repeated cleanup a no-op.
          if (m_pSignatureUtilsLib != null)
          {
-            CSignatureUtils* pSignatureUtilsLib = m_pSignatureUtilsLib;
-            SigCloseFile(pSignatureUtilsLib);
-            delete(pSignatureUtilsLib);
+            SigCloseFile(m_pSignatureUtilsLib);
+            delete(m_pSignatureUtilsLib);
          }
          m_pSignatureUtilsLib = null;
       }
@@ -140,9 +138,8 @@ namespace obsanor.SignatureUtils
          {
             if (value == null)
             {
-               string strParam = "sigPoints";
                throw ExceptionHelper.CreateException(
-                  E_POINTER, strParam, null);
+                  E_POINTER, "sigPoints", null);
             }
             this.m_gcSignaturePoints = value;
          }
@@ -175,9 +172,8 @@ namespace obsanor.SignatureUtils
          byte[] bValue;
          if (pbtarrBuffer == null)
          {
-            string strParam = "pbtarrBuffer";
             throw ExceptionHelper.CreateException(
-               E_POINTER, strParam, null);
+               E_POINTER, "pbtarrBuffer", null);
          }
          // A null data pointer is accepted only with size 0, meaning an empty buffer, which yields
          // null. A null pointer with a nonzero size is rejected as an invalid argument.
@@ -185,9 +181,8 @@ namespace obsanor.SignatureUtils
          {
             if (pbtarrBuffer->nSize == 0)
                return null;
-            string strParam = "pbtarrBuffer";
             throw ExceptionHelper.CreateException(
-               E_INVALIDARG, strParam, null);
+               E_INVALIDARG, "pbtarrBuffer", null);
          }
          bValue = new byte[pbtarrBuffer->nSize];
          Marshal.Copy((IntPtr)pbtarrBuffer->pch, bValue, 0,
@@ -199,15 +194,13 @@ namespace obsanor.SignatureUtils
       {
          if (btIn == null)
          {
-            string strParam = "btIn";
             throw ExceptionHelper.CreateException(
-               E_POINTER, strParam, null);
+               E_POINTER, "btIn", null);
          }
          if (pbtarrOut == null)
          {
-            string strParam = "pbtarrOut";
             throw ExceptionHelper.CreateException(
-               E_POINTER, strParam, null);
+               E_POINTER, "pbtarrOut", null);
          }
          // A false return is reported as out of memory.
          if (!BtarrSetLength(pbtarrOut, (uint)btIn.Length))
@@ -215,10 +208,9 @@ namespace obsanor.SignatureUtils
             throw ExceptionHelper.CreateException(
                E_OUTOFMEMORY, null, null);
          }
-         IntPtr ip = (IntPtr)pbtarrOut->pch;
          // The copy length comes from nSize. This relies on BtarrSetLength having set nSize to
          // btIn.Length, for example 128 bytes in means nSize is 128.
-         Marshal.Copy(btIn, 0, ip, pbtarrOut->nSize);
+         Marshal.Copy(btIn, 0, (IntPtr)pbtarrOut->pch, pbtarrOut->nSize);
       }
       #endregion
       ~SignatureUtilsLib()
@@ -232,11 +224,10 @@ namespace obsanor.SignatureUtils
          // through its own Dispose or finalizer.
          if (disposing)
          {
-            CSignatureUtils* pSignatureUtilsLib = m_pSignatureUtilsLib;
-            if (pSignatureUtilsLib != null)
+            if (m_pSignatureUtilsLib != null)
             {
-               SigCloseFile(pSignatureUtilsLib);
-               delete(pSignatureUtilsLib);
+               SigCloseFile(m_pSignatureUtilsLib);
+               delete(m_pSignatureUtilsLib);
             }
             m_pSignatureUtilsLib = null;
          }
