@@ -67,11 +67,11 @@ namespace obsanor.SignatureUtils
       {
          switch (nCode)
          {
-            case unchecked((int)0x80004003):
+            case SignatureUtilsLib.E_POINTER:
                return new ArgumentNullException(strParam, strMessage);
-            case unchecked((int)0x8007000E):
+            case SignatureUtilsLib.E_OUTOFMEMORY:
                return new OutOfMemoryException(strMessage);
-            case 0x20000003:
+            case SignaturePoints.ERR_INDEX_OUT_OF_RANGE:
                return new ArgumentOutOfRangeException(strParam, strMessage);
             default:
                return new ArgumentException(strMessage, strParam);

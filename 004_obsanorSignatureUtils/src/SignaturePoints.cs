@@ -7,7 +7,7 @@ namespace obsanor.SignatureUtils
 	public unsafe partial class SignaturePoints
 	: IDisposable
 	{
-      private const int ERR_INDEX_OUT_OF_RANGE = 0x20000003;
+      internal const int ERR_INDEX_OUT_OF_RANGE = 0x20000003;
 
       public SignaturePoints()
       {

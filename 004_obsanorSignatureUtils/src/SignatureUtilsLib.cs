@@ -15,9 +15,9 @@ namespace obsanor.SignatureUtils
       /// <summary>
       /// Standard COM HRESULT values, passed to ExceptionHelper as the error code.
       /// </summary>
-      private const int E_POINTER = unchecked((int)0x80004003);
+      internal const int E_POINTER = unchecked((int)0x80004003);
       private const int E_INVALIDARG = unchecked((int)0x80070057);
-      private const int E_OUTOFMEMORY = unchecked((int)0x8007000E);
+      internal const int E_OUTOFMEMORY = unchecked((int)0x8007000E);
 
       /// <summary>
       /// The key is static, so it is shared by every SignatureUtilsLib instance in the process.
